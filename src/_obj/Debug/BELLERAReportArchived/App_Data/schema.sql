@@ -1,0 +1,11 @@
+CREATE TABLE IF NOT EXISTS tbRoleMaster (RoleID INT PRIMARY KEY, RoleNm VARCHAR(50));
+CREATE TABLE IF NOT EXISTS tbUserMaster (UserId INT AUTO_INCREMENT PRIMARY KEY, UserNm VARCHAR(100), UserLoginID VARCHAR(50) UNIQUE, UserLoginPass VARCHAR(50), RoleID INT);
+DROP PROCEDURE IF EXISTS sp_tbUserMaster;
+DELIMITER //
+CREATE PROCEDURE sp_tbUserMaster(flag INT, UserId INT, UserNm VARCHAR(100), UserAddress VARCHAR(200), UserPhone VARCHAR(20), UserLoginID VARCHAR(50), UserLoginPass VARCHAR(50), RoleID INT, DeptID INT, TestCatID VARCHAR(50), OUT ResultId INT, OUT OutParaID VARCHAR(150), OUT OutParaTable VARCHAR(150))
+BEGIN
+  IF flag = 6 THEN
+    SELECT u.UserId, u.UserNm, u.UserLoginPass, r.RoleNm FROM tbUserMaster u LEFT JOIN tbRoleMaster r ON r.RoleID = u.RoleID WHERE u.UserLoginID = UserLoginID;
+  END IF;
+END//
+DELIMITER ;
