@@ -1,7 +1,7 @@
 #!/bin/bash
 cd "$(dirname "$0")"
-bash start.sh || exit 1
 trap 'kill $(cat /tmp/bellera/*.pid); service mariadb stop > /dev/null' EXIT
+bash start.sh || exit 1
 U=http://127.0.0.1:8080/frmlogin.aspx
 for i in $(seq 60); do P=$(curl -sf $U) && break; sleep 1; done
 mysql bellera -e "REPLACE INTO tbRoleMaster VALUES (1,'tester'); REPLACE INTO tbUserMaster (UserNm,UserLoginID,UserLoginPass,RoleID) VALUES ('Test User','tuser','tpass',1)"
