@@ -23,5 +23,6 @@ R=$(post tuser wrong); t "wrong password" "alert('Incorrect Password. ')"
 R=$(post nobody x); t "unknown user" "alert('Invalid Credentials / User is not Valid.!')"
 R=$(post admin ""; post "" admin); t "empty field" 'name="txtuser"' '!alert(' '!Location:'
 R=$(post admin wrong); t "admin with a wrong password" "alert('Invalid Credentials"
+R=$(mysql -N -e "SELECT IF(COUNT(*) <= 1, 'released', 'left open') FROM information_schema.PROCESSLIST WHERE USER = 'bellera'"); t "connections released after logins" released
 echo "$pass passed, $fail failed"
 ((fail == 0))

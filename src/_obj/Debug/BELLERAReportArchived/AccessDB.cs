@@ -44,7 +44,8 @@ public class DBManager
         DbDataAdapter adapter = factory.CreateDataAdapter();
         adapter.SelectCommand = command;
         DataSet dataSet = new DataSet();
-        adapter.Fill(dataSet);
+        try { adapter.Fill(dataSet); }
+        finally { connection.Close(); }
         return dataSet;
     }
 }
