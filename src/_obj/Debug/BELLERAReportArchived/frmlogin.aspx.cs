@@ -24,9 +24,9 @@ public partial class frmLogin : System.Web.UI.Page
 
         if (!string.IsNullOrEmpty(txtuser.Text) && !string.IsNullOrEmpty(txtPassword.Text))
         {
-            string AdminLoginUserName = Convert.ToString(ConfigurationManager.AppSettings["AdminLoginUserName"]).Trim();
-            string AdminLoginPassword = Convert.ToString(ConfigurationManager.AppSettings["AdminLoginPassword"]).Trim();
-            string AdminName = Convert.ToString(ConfigurationManager.AppSettings["AdminName"]).Trim();
+            string AdminLoginUserName = ConfigurationManager.AppSettings["AdminLoginUserName"].Trim();
+            string AdminLoginPassword = ConfigurationManager.AppSettings["AdminLoginPassword"].Trim();
+            string AdminName = ConfigurationManager.AppSettings["AdminName"].Trim();
             if (AdminLoginUserName == txtuser.Text && AdminLoginPassword == txtPassword.Text)
             {
                 Session["UserId"] = "0";
